@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum ColorCorrectionMode
+{
+    Simple = 0,
+    Advanced = 1,
+}

@@ -1,0 +1,5 @@
+public enum EdgeDetectMode
+{
+    Thin = 0,
+    Thick = 1,
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum HDRBloomMode
+{
+    Auto,
+    On,
+    Off,
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum TweakMode34
+{
+    Basic = 0,
+    Complex = 1,
+}

@@ -1,0 +1,88 @@
+using UnityEngine;
+
+[System.Serializable]
+public class map : MonoBehaviour {
+
+	public GameObject background;
+	public GameObject title;
+
+	public Texture map1;
+	public Texture map2;
+	public Texture locker;
+
+	public bool loading = false;
+	public Texture load;
+	
+	public Texture complete;
+	
+	void Update(){
+		float a = Screen.width * 0.53f;
+		Rect rectangleWidth = title.GetComponent<GUITexture>().pixelInset;
+		rectangleWidth.width = a;
+		title.GetComponent<GUITexture>().pixelInset = rectangleWidth;
+		
+		float c = Screen.width * 0.1f;
+		Rect rectangleHeight = title.GetComponent<GUITexture>().pixelInset;
+		rectangleHeight.height = c;
+		title.GetComponent<GUITexture>().pixelInset = rectangleHeight;
+		
+		float d = Screen.width * 0.235f;
+		Rect rectanglePositionx = title.GetComponent<GUITexture>().pixelInset;
+		rectanglePositionx.x = d;
+		title.GetComponent<GUITexture>().pixelInset = rectanglePositionx;
+		
+		float b = Screen.height * 0.7f;
+		Rect rectanglePositiony = title.GetComponent<GUITexture>().pixelInset;
+		rectanglePositiony.y =b;
+		title.GetComponent<GUITexture>().pixelInset = rectanglePositiony;
+			
+	}
+	void OnGUI(){
+		if (GUI.Button (new Rect (Screen.width*0.1f,Screen.height*0.4f, Screen.width*0.3f,Screen.height*0.3f), map1)){
+			loading = true;
+			Application.LoadLevel("gogu");
+		}
+		if (GUI.Button (new Rect (Screen.width*0.6f,Screen.height*0.4f, Screen.width*0.3f,Screen.height*0.3f), map2)){
+			if (PlayerPrefs.HasKey("level2")){
+				loading = true;
+				Application.LoadLevel("gogu2");
+			}
+		}
+		
+		GUI.backgroundColor = new Color (0,0,0,0);
+		if (!PlayerPrefs.HasKey("level2"))
+			GUI.Box(new Rect(Screen.width * 0.6f, Screen.height * 0.4f, Screen.width * 0.3f, Screen.height * 0.3f), locker);
+		if (!PlayerPrefs.HasKey("level2"))
+			GUI.Box(new Rect(Screen.width * 0.1f, Screen.height * 0.75f, Screen.width * 0.8f, Screen.height * 0.17f), complete);
+		
+		if (loading){
+				GUI.backgroundColor = new Color (0,0,0,0);
+				GUI.Box (new Rect (Screen.width*0.3f,Screen.height*0.25f,Screen.width*0.4f,Screen.height*0.15f), load);
+			}
+	}
+	
+	void Main () {
+		background = GameObject.Find("background");
+		
+		int c = Screen.width ;
+		Rect rectangleWidth = background.GetComponent<GUITexture>().pixelInset;
+		rectangleWidth.width = c;
+		background.GetComponent<GUITexture>().pixelInset = rectangleWidth;
+		
+		int d = Screen.height;
+		Rect rectangleHeight = background.GetComponent<GUITexture>().pixelInset;
+		rectangleHeight.height = d;
+		background.GetComponent<GUITexture>().pixelInset = rectangleHeight;
+		
+		int e = 0 ;
+		Rect rectanglePositionX = background.GetComponent<GUITexture>().pixelInset;
+		rectanglePositionX.x = e;
+		background.GetComponent<GUITexture>().pixelInset = rectanglePositionX;
+		
+		int f = 0;
+		Rect rectanglePositionY = background.GetComponent<GUITexture>().pixelInset;
+		rectanglePositionY.y = f;
+		background.GetComponent<GUITexture>().pixelInset = rectanglePositionY;
+		title = GameObject.Find ("Title");
+	}
+}
