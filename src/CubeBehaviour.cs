@@ -354,6 +354,7 @@ public class CubeBehaviour : MonoBehaviour
 		prefab= GameObject.Find("timpul");
 		thief = GameObject.Find ("thief");
 		busted = GameObject.Find ("busted");
+		culoarea = GameObject.FindGameObjectWithTag ("transmite").name;
 	}
 	
 	// -=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-=-
