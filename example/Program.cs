@@ -1,4 +1,5 @@
 // The engine's part: loads scene 0 of the build list, runs frames and takes typed input, one command a line.
+// A tap, key or load runs the frame that takes it and the next, which draws what it led to.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -47,8 +48,9 @@ public static class Program
 				if (at == null) return "nothing drawn as " + w[1] + "\n";
 				Engine.Tap(at.Value.x, at.Value.y);
 				Engine.Frame();
+				Engine.Frame();
 				break;
-			case "key": Engine.Press(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); break;
+			case "key": Engine.Press(Enum.Parse<KeyCode>(w[1])); Engine.Frame(); Engine.Frame(); break;
 			case "tilt": Input.acceleration = new Vector3(Number(w[1]), 0, 0); break;
 			case "send": Engine.Send(w[1], w[2], w.Length > 3 ? GameObject.Find(w[3])?.GetComponent<Collider>() : null); break;
 			case "load":
