@@ -81,8 +81,9 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
 		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
-		// The engine's search order is its own: here the newest object wins, so a scene's own objects come before kept ones.
-		static IEnumerable<GameObject> Live => Enumerable.Reverse(Engine.objects).Where(o => !o.destroyed);
+		// The engine's search order is its own: here the scene's own objects come first, in their order, then the
+		// objects kept from earlier scenes, the latest first.
+		static IEnumerable<GameObject> Live => Engine.objects.Where(o => !o.kept).Concat(Enumerable.Reverse(Engine.objects).Where(o => o.kept)).Where(o => !o.destroyed);
 		public static GameObject Find(string name) => Live.FirstOrDefault(o => o.name == name);
 		public static GameObject FindGameObjectWithTag(string tag) => Live.FirstOrDefault(o => o.tag == tag);
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Live.Where(o => o.tag == tag).ToArray();
