@@ -111,6 +111,8 @@ public static class Scenes
 
 	static void Race()
 	{
+		// Without a colour sent from the showroom, the car gets the showroom's first colour.
+		if (GameObject.FindGameObjectWithTag("transmite") == null) Place<dontdestroy>("galben", "transmite");
 		// The road runs along x = z: the car drives along its own z, the thief along its own y, traffic along its own x.
 		GameObject ferrari = At(Place<CubeBehaviour>("Ferrari").gameObject, 0, 0, 1, 45);
 		Place<AudioSource>("Ferrari"); Place<Collider>("Ferrari");
