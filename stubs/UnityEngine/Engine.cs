@@ -32,7 +32,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject o in objects) o.destroyed = true;
 			objects.Clear(); starting.Clear(); destroying.Clear(); routines.Clear(); Opened.Clear(); Draws.Clear();
-			Vibrations = 0; Quit = false; Time.timeScale = 1; Input.acceleration = new Vector3();
+			Vibrations = 0; Quit = false; loading = null; Time.timeScale = 1; Input.acceleration = new Vector3();
 			PlayerPrefs.Load(PrefsPath);
 			Load(level);
 		}
