@@ -2,6 +2,7 @@
 // tagged as the scripts look them up, sets the fields that the inspector would, and gives every unset art
 // field a blank placeholder named after the field.
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -31,19 +32,24 @@ public static class Scenes
 
 	static void Add(string name, Action build) => Engine.Scenes.Add((name, build));
 
-	// Adds a component to the object of that name, made if the scene has none yet.
+	// Adds a component to the object of that name, made if the scene has none yet (kept objects aside).
 	public static T Place<T>(string name, string tag = null) where T : Component, new()
 	{
-		GameObject o = GameObject.Find(name) ?? new GameObject(name);
+		GameObject o = Engine.SceneObjects.FirstOrDefault(x => x.name == name) ?? new GameObject(name);
 		if (tag != null) o.tag = tag;
 		T c = o.AddComponent<T>();
 		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-			if (f.GetValue(c) == null)
-				if (f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D)) f.SetValue(c, new Texture2D(64, 64) { name = f.Name });
-				else if (f.FieldType == typeof(AudioClip)) f.SetValue(c, new AudioClip { name = f.Name });
-				else if (f.FieldType == typeof(Font)) f.SetValue(c, new Font { name = f.Name });
+			if (f.GetValue(c) == null) f.SetValue(c, Blank(f.FieldType, f.Name));
+			else if (f.GetValue(c) is UnityEngine.Object[] art)
+				for (int i = 0; i < art.Length; i++) art[i] = art[i] ?? Blank(f.FieldType.GetElementType(), f.Name + i);
 		return c;
 	}
+
+	// A blank placeholder of that art type, or null for any other type.
+	static UnityEngine.Object Blank(Type type, string name) =>
+		type == typeof(Texture) || type == typeof(Texture2D) ? new Texture2D(64, 64) { name = name }
+		: type == typeof(AudioClip) ? new AudioClip { name = name }
+		: type == typeof(Font) ? new Font { name = name } : null;
 
 	static GameObject At(GameObject o, float x, float y, float z, float yaw = 0, float pitch = 0)
 	{
@@ -130,8 +136,13 @@ public static class Scenes
 			Place<Renderer>(car).enabled = car.StartsWith("4");
 		Place<Animation>("sageata"); Place<distance>("distance");
 		Place<lights>("lights");
-		At(new GameObject("lights1"), 10, 0, 11); At(new GameObject("lights2"), 23, 0, 24);
-		foreach (string group in new[] { "lumini1", "lumini1", "lumini2", "lumini2" }) new GameObject(group) { tag = group }.AddComponent<Light>();
+		Transform lights1 = At(new GameObject("lights1"), 10, 0, 11).transform, lights2 = At(new GameObject("lights2"), 23, 0, 24).transform;
+		foreach (var (group, parent) in new[] { ("lumini1", lights1), ("lumini1", lights1), ("lumini2", lights2), ("lumini2", lights2) })
+		{
+			GameObject light = new GameObject(group) { tag = group };
+			light.AddComponent<Light>();
+			light.transform.parent = parent;
+		}
 		At(new GameObject("part1l"), 0, 0, 4); At(new GameObject("part2l"), 180, 0, 189); At(new GameObject("part1r"), 0, 0, -4); At(new GameObject("part2r"), 190, 0, 187);
 		foreach (var (name, x, lane) in new[] { ("bus", 20f, "lane1"), ("tractor", 35f, "lane2"), ("jeep", 50f, "lane3"), ("nissan", 65f, "lane4") })
 		{

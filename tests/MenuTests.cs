@@ -14,6 +14,7 @@ public class MenuTests
 		Assert.False(Play.Drawn("reset"));
 		Play.Do("tap career");
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.Contains("box load", Program.Do("show"));
 
 		Play.Launch("car\tstring\tSewrool", "score\tint\t5", "movie\tint\t1");
 		Play.Do("tap reset");
@@ -28,6 +29,8 @@ public class MenuTests
 		Play.Do("wait 1.1");
 		Assert.Equal("startScene", Application.loadedLevelName);
 		Assert.False(PlayerPrefs.HasKey("preloader"));
+		Play.Do("key Escape", "tap yes");
+		Assert.DoesNotContain("preloader", File.ReadAllText(Engine.PrefsPath));
 
 		Engine.PrefsPath = null;
 		Program.Start();

@@ -49,6 +49,10 @@ public class RaceTests
 		float turn = Car.transform.rotation.y;
 		Play.Do("tilt 0.5", "wait 0.5");
 		Assert.True(Car.transform.rotation.y > turn);
+		Play.Do("wait 10");
+		float z = Play.At("Ferrari").z;
+		Play.Do("wait 0.5");
+		Assert.True(Play.At("Ferrari").z > z && Car.transform.rotation.y < 0.61f);
 		string time = Play.Get<GUIText>("timp").text;
 		Play.Do("send Ferrari OnTriggerEnter finish", "wait 0.02");
 		Assert.Equal(2, Application.loadedLevel);
@@ -91,7 +95,7 @@ public class RaceTests
 		Race();
 		Car.refuelTime = 0.075f;
 		Car.Refuel();
-		Assert.Equal((0.081f, true), (Car.refuelTime, Play.Get<GUITexture>("refueling").enabled));
+		Assert.Equal((0.081f, true, "refuelFrame1"), (Car.refuelTime, Play.Get<GUITexture>("refueling").enabled, Play.Get<GUITexture>("refueling").texture.name));
 		Car.refuelTime = 0.115f;
 		Time.timeScale = 0;
 		Car.Refuel();
@@ -215,6 +219,7 @@ public class RaceTests
 		Car.transform.position = new Vector3(20, 0, 21);
 		Play.Do("wait 0.02");
 		Assert.Equal((new Vector3(37, 0, 38), new Vector3(23, 0, 24)), (Play.At("lights1"), Play.At("lights2")));
+		Assert.All(group, l => Assert.Equal(Play.At("lights1"), l.transform.position));
 		Assert.NotEqual(before, group[0].color);
 		Car.transform.position = new Vector3(250, 0, 251);
 		Play.Do("wait 0.02");

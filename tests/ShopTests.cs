@@ -20,6 +20,7 @@ public class ShopTests
 		Assert.Equal(-12, Camera.main.transform.position.z, 0);
 		Play.Do("tap done");
 		Assert.Equal("gogu", Application.loadedLevelName);
+		Assert.Contains("box load", Program.Do("show"));
 	}
 
 	[Fact]
@@ -153,5 +154,7 @@ public class ShopTests
 		Play.Do("load showroom", "tap albastru", "tap race", "wait 5", "load share");
 		Assert.Equal("sAlbastru", Play.Get<Renderer>("458").material.mainTexture.name);
 		Assert.Equal("sAlbastru", Play.Get<Renderer>("459").material.mainTexture.name);
+		Assert.Equal("Untagged", Play.Get<Light>("albastru").tag);
+		Assert.Null(GameObject.FindGameObjectWithTag("transmite").GetComponent<Light>());
 	}
 }

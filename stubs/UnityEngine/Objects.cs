@@ -103,7 +103,18 @@ namespace UnityEngine
 	{
 		Vector3 local;
 		public Transform parent;
-		public Quaternion rotation = Quaternion.identity;
+		Quaternion turn = Quaternion.identity;
+
+		// The engine normalises a rotation that is set.
+		public Quaternion rotation
+		{
+			get => turn;
+			set
+			{
+				float n = (float)Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+				turn = new Quaternion(value.x / n, value.y / n, value.z / n, value.w / n);
+			}
+		}
 
 		// A child follows its parent's position; its own position is kept relative to it.
 		public Vector3 position

@@ -57,6 +57,7 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			Engine.Quit = true;
+			PlayerPrefs.Save(); // the engine writes the prefs when the application quits
 			Engine.Log("quit");
 		}
 	}
