@@ -90,7 +90,7 @@ namespace UnityEngine
 			destroying.Clear();
 			if (!(loading is int level)) return false;
 			loading = null;
-			foreach (GameObject o in objects.Where(o => !o.kept).ToList()) DestroyNow(o);
+			foreach (GameObject o in SceneObjects.ToList()) DestroyNow(o);
 			Load(level);
 			return true;
 		}
