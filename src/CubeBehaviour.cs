@@ -307,9 +307,9 @@ public class CubeBehaviour : MonoBehaviour
 			GameObject go = Instantiate( prefab,   new Vector3( 5000, 5000, 5000 ),   this.transform.rotation ) as GameObject;
 
 			go.name = string.Empty + timpul.GetComponent<GUIText>().text;
-			// The score is the timer text parsed as a float, so "1.05" is saved as 1.05; this
+			// The score is the timer text parsed as a float, so "1.05" is saved as 1.05 in every locale; this
 			// depends on the minutes.seconds format above.
-			PlayerPrefs.SetFloat("scor",float.Parse(go.name));
+			PlayerPrefs.SetFloat("scor",float.Parse(go.name, System.Globalization.CultureInfo.InvariantCulture));
 			PlayerPrefs.Save();
 			increaseTime = false;
 			Application.LoadLevel(2);

@@ -76,7 +76,7 @@ public class final : MonoBehaviour {
 		if (Application.loadedLevel == 2) {
 			// The time is carried in the name of the object tagged timee. float.Parse throws if
 			// that name is not a number.
-			num = float.Parse (scor.name);
+			num = float.Parse (scor.name, System.Globalization.CultureInfo.InvariantCulture);
 			// best keeps the minimum time, and the first run seeds it.
 			if (PlayerPrefs.HasKey ("best")) {
 				if (num < PlayerPrefs.GetFloat ("best")) {

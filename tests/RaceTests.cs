@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -54,7 +55,9 @@ public class RaceTests
 		Play.Do("wait 0.5");
 		Assert.True(Play.At("Ferrari").z > z && Car.transform.rotation.y < 0.61f);
 		string time = Play.Get<GUIText>("timp").text;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE"); // a device whose decimal separator is a comma
 		Play.Do("send Ferrari OnTriggerEnter finish", "wait 0.02");
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(float.Parse(time), PlayerPrefs.GetFloat("scor"));
 		Assert.Equal(time, GameObject.FindGameObjectWithTag("timee").name);

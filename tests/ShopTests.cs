@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -110,7 +111,9 @@ public class ShopTests
 		Finish("1.5");
 		Assert.Equal((1.5f, 1.5f, 1.5f, 6000), (PlayerPrefs.GetFloat("best"), PlayerPrefs.GetFloat("level2"), PlayerPrefs.GetFloat("scor"), PlayerPrefs.GetInt("cash")));
 		Assert.Equal(new[] { "Your time: 1.5", "Rating: excellent", "Best time: 1.5" }, new[] { "scorul", "rating", "best" }.Select(n => Play.Get<GUIText>(n).text));
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE"); // a device whose decimal separator is a comma
 		Finish("2.4");
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Assert.Equal((1.5f, 1.5f, 2.4f), (PlayerPrefs.GetFloat("best"), PlayerPrefs.GetFloat("level2"), PlayerPrefs.GetFloat("scor")));
 	}
 
