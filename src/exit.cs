@@ -26,6 +26,7 @@ public class exit : MonoBehaviour {
 		WWW guiwww = new WWW (website);
 		yield return guiwww;
 		myText = (guiwww.text);
+		if(myText.Split('|').Length < 3) yield break;
 		start = 0;end = myText.IndexOf("|");
 	imageLink = myText.Substring(start,end); myText = myText.Substring(end+1);
 		

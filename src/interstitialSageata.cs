@@ -43,6 +43,7 @@ public float pozitiap;
 		WWW www = new WWW (link);
 		yield return www;
 		result = www.text;
+		if(result.Split('|').Length < 3) yield break;
 		
 		linkImagine= result.Substring(0,result.IndexOf("|"));
 		result = result.Substring(result.IndexOf("|")+1);
@@ -65,7 +66,7 @@ public float pozitiap;
 	
 	
 	public void Update () {
-	
+		if(imagine == null) return;
 		imagine.GetComponent<GUITexture>().pixelInset = new Rect(Screen.width*0.5f-Screen.width*0.8f/(w/h)/2+  pozitia *2500,Screen.height*0.1f, Screen.width *0.8f/(w/h),Screen.height *0.8f);
 		
 		if(imagine.GetComponent<GUITexture>().HitTest(Input.mousePosition) && Input.GetMouseButtonDown(0)){
@@ -86,11 +87,13 @@ public void OnGUI () {
 		if(guiblack.tag!="Interstital" && Application.loadedLevelName == "afterraace")
 		if(GUI.Button (new Rect(Screen.width*0.65f,Screen.height*0.65f,Screen.width/4,Screen.height/4.8f),pplay)){
 			Application.LoadLevel("map");
-			pozitiap = -0.01f;
-			reclama=true;
-			sageata = sageata2;
-			guiblack.tag="Interstital";
-			print(guiblack.tag);
+			if(imagine != null) {
+				pozitiap = -0.01f;
+				reclama=true;
+				sageata = sageata2;
+				guiblack.tag="Interstital";
+				print(guiblack.tag);
+			}
 		}
 	pozitia = Mathf.Lerp(pozitia,pozitiap,2.5f * Time.fixedDeltaTime);
 	

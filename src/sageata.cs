@@ -33,6 +33,7 @@ public class sageata : MonoBehaviour {
 		www = new WWW(link);
 		yield return www;
 		result = www.text;
+		if (result.Split('|').Length < 3) yield break;
 		linkImagine = result.Substring (0,result.IndexOf("|"));
 		result = result.Substring (result.IndexOf("|")+1);
 		

@@ -41,6 +41,7 @@ public class sageataInterstital : MonoBehaviour {
 		WWW www = new WWW(link);
 		yield return www;
 		result = www.text;
+		if (result.Split('|').Length < 3) yield break;
 		linkImagine = result.Substring (0,result.IndexOf("|"));
 		result = result.Substring (result.IndexOf("|")+1);
 		
@@ -59,6 +60,7 @@ public class sageataInterstital : MonoBehaviour {
 	}
 	
 	void Update () {
+		if (imagine == null) return;
 		imagine.GetComponent<GUITexture>().pixelInset = new Rect( (Screen.width *0.5f-Screen.width *0.8f/(w/h)/2) + (pozitia * 2500) ,Screen.height *0.1f,Screen.width *0.8f/(w/h),Screen.height *0.8f);
 		if (imagine.GetComponent<GUITexture>().HitTest(Input.mousePosition) && Input.GetMouseButtonDown(0)){
 			Application.OpenURL(linkMarket);
@@ -76,13 +78,15 @@ public class sageataInterstital : MonoBehaviour {
 		if (guiblack.tag != "Interstital" && Application.loadedLevelName == "afterraace"){
 			if (GUI.Button(new Rect (Screen.width*0.65f, Screen.height*0.65f, Screen.width/4,Screen.height/4.8f), pplay)) {
 				Application.LoadLevel("map");
-				pozitiap= -0.01f;
-				reclama = true;
-				sageata = sageata2; 
-				
-				
-				guiblack.tag = "Interstital";
-				print(guiblack.tag);
+				if (imagine != null) {
+					pozitiap= -0.01f;
+					reclama = true;
+					sageata = sageata2; 
+					
+					
+					guiblack.tag = "Interstital";
+					print(guiblack.tag);
+				}
 			}	
 		}
 		

@@ -201,6 +201,17 @@ public class MenuTests
 		GameObject.Find("exit").tag = "Exit";
 		Play.Do("wait 0.1");
 		Assert.Equal(0, Time.timeScale);
+
+		// A failed ad request leaves the ad out, and play goes on to the map unpaused.
+		Play.Launch();
+		Scenes.OtherInterstitial = other;
+		Application.LoadLevel("afterraace");
+		Engine.Frame();
+		string failing = "http://ads.example/none";
+		if (other) Play.Get<sageataInterstital>("interstitial").link = failing; else Play.Get<interstitialSageata>("interstitial").link = failing;
+		Play.Do("wait 1", "tap pplay", "wait 1");
+		Assert.Equal(("map", "Untagged", 1f), (Application.loadedLevelName, GameObject.Find("guiblack").tag, Time.timeScale));
+		Assert.DoesNotContain(Play.Log, line => line.StartsWith("interstitial "));
 	}
 
 	[Fact]
