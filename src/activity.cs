@@ -47,8 +47,10 @@ DontDestroyOnLoad (gameObject);
 
 public void Update () {
 
-// The loading box adds frame time to gonext in OnGUI. After about 9.5 seconds the race scene
-// loads, and the counter resets so it fires only once.
+// While the loading box shows, frame time adds up in gonext, once a frame. After about 9.5 seconds
+// the race scene loads, and the counter resets so it fires only once.
+if(loading)
+gonext=gonext+Time.deltaTime;
 if(gonext>=9.5f)
 {
 Application.LoadLevel(3);
@@ -353,7 +355,6 @@ if(loading)
 // A lower depth draws the loading box above the other GUI.
 GUI.depth = -3;
 	GUI.Box(new Rect(Screen.width*0.275f,Screen.height*0.45f,Screen.width*0.45f,Screen.height*0.25f),load);
-	gonext=gonext+Time.deltaTime;
 }
 if(nocardis)
 {
