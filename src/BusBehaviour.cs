@@ -32,12 +32,9 @@ public class BusBehaviour : MonoBehaviour
 		// every frame.
 		if(GameObject.Find("Ferrari").GetComponent<CubeBehaviour>().prins)
 		{
-			var ownerY = this;
-			var objectY = ownerY.gameObject;
-			var transformY = objectY.transform;
-			var positionY = transformY.position;
+			var positionY = this.gameObject.transform.position;
 			positionY.y = - 20;
-			transformY.position = positionY;
+			this.gameObject.transform.position = positionY;
 		}
 		
 		
@@ -45,19 +42,13 @@ public class BusBehaviour : MonoBehaviour
 		// on both x and z. This keeps traffic ahead of the player.
 		if(this.gameObject.transform.position.x + 5 < treaptaT.gameObject.transform.position.x )
 		{
-			var ownerX = this;
-			var objectX = ownerX.gameObject;
-			var transformX = objectX.transform;
-			var positionX = transformX.position;
-			positionX.x = ownerX.gameObject.transform.position.x + 100;
-			transformX.position = positionX;
+			var positionX = this.gameObject.transform.position;
+			positionX.x = this.gameObject.transform.position.x + 100;
+			this.gameObject.transform.position = positionX;
 			
-			var ownerZ = this;
-			var objectZ = ownerZ.gameObject;
-			var transformZ = objectZ.transform;
-			var positionZ = transformZ.position;
-			positionZ.z = ownerZ.gameObject.transform.position.z + 100;
-			transformZ.position = positionZ;
+			var positionZ = this.gameObject.transform.position;
+			positionZ.z = this.gameObject.transform.position.z + 100;
+			this.gameObject.transform.position = positionZ;
 			
 		}
 		
@@ -96,19 +87,13 @@ public class BusBehaviour : MonoBehaviour
 		{
 			if(this.gameObject.transform.position.x > 1991)
 			{
-				var ownerX = this;
-				var objectX = ownerX.gameObject;
-				var transformX = objectX.transform;
-				var positionX = transformX.position;
+				var positionX = this.gameObject.transform.position;
 				positionX.x = 63.07641f;
-				transformX.position = positionX;
+				this.gameObject.transform.position = positionX;
 				
-				var ownerZ = this;
-				var objectZ = ownerZ.gameObject;
-				var transformZ = objectZ.transform;
-				var positionZ = transformZ.position;
+				var positionZ = this.gameObject.transform.position;
 				positionZ.z = 62.86953f;
-				transformZ.position = positionZ;
+				this.gameObject.transform.position = positionZ;
 				
 			}
 			
@@ -118,19 +103,13 @@ public class BusBehaviour : MonoBehaviour
 		{
 			if(this.gameObject.transform.position.x > 1991)
 			{
-				var ownerX = this;
-				var objectX = ownerX.gameObject;
-				var transformX = objectX.transform;
-				var positionX = transformX.position;
+				var positionX = this.gameObject.transform.position;
 				positionX.x = 62.69564f;
-				transformX.position = positionX;
+				this.gameObject.transform.position = positionX;
 				
-				var ownerZ = this;
-				var objectZ = ownerZ.gameObject;
-				var transformZ = objectZ.transform;
-				var positionZ = transformZ.position;
+				var positionZ = this.gameObject.transform.position;
 				positionZ.z = 63.41943f;
-				transformZ.position = positionZ;
+				this.gameObject.transform.position = positionZ;
 				
 			}
 			
@@ -140,19 +119,13 @@ public class BusBehaviour : MonoBehaviour
 		{
 			if(this.gameObject.transform.position.x > 1991)
 			{
-				var ownerX = this;
-				var objectX = ownerX.gameObject;
-				var transformX = objectX.transform;
-				var positionX = transformX.position;
+				var positionX = this.gameObject.transform.position;
 				positionX.x = 62.21691f;
-				transformX.position = positionX;
+				this.gameObject.transform.position = positionX;
 				
-				var ownerZ = this;
-				var objectZ = ownerZ.gameObject;
-				var transformZ = objectZ.transform;
-				var positionZ = transformZ.position;
+				var positionZ = this.gameObject.transform.position;
 				positionZ.z = 63.97005f;
-				transformZ.position = positionZ;
+				this.gameObject.transform.position = positionZ;
 				
 			}
 			
@@ -161,19 +134,13 @@ public class BusBehaviour : MonoBehaviour
 		if(lane4)
 		if(this.gameObject.transform.position.x > 1991)
 		{
-			var ownerX = this;
-			var objectX = ownerX.gameObject;
-			var transformX = objectX.transform;
-			var positionX = transformX.position;
+			var positionX = this.gameObject.transform.position;
 			positionX.x = 66.85368f;
-			transformX.position = positionX;
+			this.gameObject.transform.position = positionX;
 			
-			var ownerZ = this;
-			var objectZ = ownerZ.gameObject;
-			var transformZ = objectZ.transform;
-			var positionZ = transformZ.position;
+			var positionZ = this.gameObject.transform.position;
 			positionZ.z = 69.6034f;
-			transformZ.position = positionZ;
+			this.gameObject.transform.position = positionZ;
 			
 		}
 		
@@ -196,24 +163,18 @@ public class BusBehaviour : MonoBehaviour
 			if(this.gameObject.transform.position.x < other.gameObject.transform.position.x && other.gameObject.tag != "cone")
 			if(dreapta)
 			{
-				var ownerX = this;
-				var objectX = ownerX.gameObject;
-				var transformX = objectX.transform;
-				var positionX = transformX.position;
-				positionX.x = ownerX.gameObject.transform.position.x - 1;
-				transformX.position = positionX;
+				var positionX = this.gameObject.transform.position;
+				positionX.x = this.gameObject.transform.position.x - 1;
+				this.gameObject.transform.position = positionX;
 				dreapta = false;
 				stanga = true;
 			}
 			else
 			if(stanga)
 			{
-				var ownerX = this;
-				var objectX = ownerX.gameObject;
-				var transformX = objectX.transform;
-				var positionX = transformX.position;
-				positionX.x = ownerX.gameObject.transform.position.x + 1;
-				transformX.position = positionX;
+				var positionX = this.gameObject.transform.position;
+				positionX.x = this.gameObject.transform.position.x + 1;
+				this.gameObject.transform.position = positionX;
 				stanga = false;
 				dreapta = true;
 			}
@@ -225,24 +186,18 @@ public class BusBehaviour : MonoBehaviour
 		if(this.gameObject.transform.position.x < other.gameObject.transform.position.x  && other.gameObject.tag != "cone")
 		if(dreapta)
 		{
-			var ownerX = this;
-			var objectX = ownerX.gameObject;
-			var transformX = objectX.transform;
-			var positionX = transformX.position;
-			positionX.x = ownerX.gameObject.transform.position.x - 1;
-			transformX.position = positionX;
+			var positionX = this.gameObject.transform.position;
+			positionX.x = this.gameObject.transform.position.x - 1;
+			this.gameObject.transform.position = positionX;
 			dreapta = false;
 			stanga = true;
 		}
 		else
 		if(stanga)
 		{
-			var ownerX = this;
-			var objectX = ownerX.gameObject;
-			var transformX = objectX.transform;
-			var positionX = transformX.position;
-			positionX.x = ownerX.gameObject.transform.position.x + 1;
-			transformX.position = positionX;
+			var positionX = this.gameObject.transform.position;
+			positionX.x = this.gameObject.transform.position.x + 1;
+			this.gameObject.transform.position = positionX;
 			stanga = false;
 			dreapta = true;
 		}
