@@ -64,10 +64,9 @@ public class CubeBehaviour : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int c = 0;
 		// Zero width hides the busted banner until the thief is caught.
 		Rect rect = busted.GetComponent<GUITexture> ().pixelInset;
-		rect.width = c;
+		rect.width = 0;
 		busted.GetComponent<GUITexture> ().pixelInset = rect;
 		if (!PlayerPrefs.HasKey ("car")) {
 			PlayerPrefs.SetString("car","Sewrool");
@@ -94,36 +93,30 @@ public class CubeBehaviour : MonoBehaviour
 				// odata makes the move of "transparetn" happen only on the first frame of the
 				// catch.
 				if (odata) {
-					float xx = GameObject.Find ("masina").transform.position.x+10;
 					Vector3 vect = GameObject.Find ("transparetn").transform.position;
-					vect.x = xx;
+					vect.x = GameObject.Find ("masina").transform.position.x+10;
 					GameObject.Find ("transparetn").transform.position = vect;
-					float zz = GameObject.Find ("masina").transform.position.z+10;
 					Vector3 vect3 = GameObject.Find ("transparetn").transform.position;
-					vect3.z = zz;
+					vect3.z = GameObject.Find ("masina").transform.position.z+10;
 					GameObject.Find ("transparetn").transform.position = vect3;
 					odata = false;
 				}
 			}
 		if (prins) {
-			float ww = Screen.width*0.8f;
 			Rect r = busted.GetComponent<GUITexture>().pixelInset;
-			r.width = ww;
+			r.width = Screen.width*0.8f;
 			busted.GetComponent<GUITexture>().pixelInset = r;
 			
-			float hh = Screen.height*0.5f;
 			Rect r4 = busted.GetComponent<GUITexture>().pixelInset;
-			r4.height = hh;
+			r4.height = Screen.height*0.5f;
 			busted.GetComponent<GUITexture>().pixelInset = r4;
 			
-			float xx = Screen.width*0.1f;
 			Rect r2 = busted.GetComponent<GUITexture>().pixelInset;
-			r2.x = xx;
+			r2.x = Screen.width*0.1f;
 			busted.GetComponent<GUITexture>().pixelInset = r2;
 			
-			float yy = Screen.height*0.2f;
 			Rect r3 = busted.GetComponent<GUITexture>().pixelInset;
-			r3.y = yy;
+			r3.y = Screen.height*0.2f;
 			busted.GetComponent<GUITexture>().pixelInset = r3;
 		}
 		// The thief always moves at least 0.22 per frame scaled by timeScale, so it never stops,
@@ -188,14 +181,9 @@ public class CubeBehaviour : MonoBehaviour
 		// hitting either edge snaps it back and costs speed.
 		if (gameObject.transform.position.x > gameObject.transform.position.z + 0.5f)
 		{
-			float aux;		
-			aux=gameObject.transform.position.z+0.5f;
-
-			Vector3 aux2;
-			aux2=gameObject.transform.position;
-			
-			aux2.x=aux;
-			aux2=gameObject.transform.position=aux2;
+			Vector3 position = gameObject.transform.position;
+			position.x = gameObject.transform.position.z+0.5f;
+			gameObject.transform.position = position;
 			
 			// Bumping an edge lowers speed by 0.1 per frame but never below 1.
 			if (sped >= 1)
@@ -206,13 +194,9 @@ public class CubeBehaviour : MonoBehaviour
 		}
 		else if (gameObject.transform.position.z > gameObject.transform.position.x +3)
 		{
-			float auxx;		
-			auxx=gameObject.transform.position.x+3;
-			Vector3 aux2x;
-			aux2x=gameObject.transform.position;
-			
-			aux2x.z=auxx;
-			aux2x=gameObject.transform.position=aux2x;
+			Vector3 position = gameObject.transform.position;
+			position.z = gameObject.transform.position.x+3;
+			gameObject.transform.position = position;
 			if (sped >= 1)
 				sped -=0.1f;
 			else if (sped < 1)
@@ -243,23 +227,15 @@ public class CubeBehaviour : MonoBehaviour
 		// quaternion is not renormalised.
 		if (this.gameObject.transform.rotation.y > 0.6f)
 		{
-			float aux3;
-			aux3=0.6f;
-			Quaternion aux2xy;
-			aux2xy=gameObject.transform.rotation;
-			
-			aux2xy.y=aux3;
-			aux2xy=gameObject.transform.rotation=aux2xy;
+			Quaternion rotation = gameObject.transform.rotation;
+			rotation.y = 0.6f;
+			gameObject.transform.rotation = rotation;
 		}
 		else if (this.gameObject.transform.rotation.y < 0.09f)
 		{
-			float aux4;
-			aux4=0.09f;
-			Quaternion aux2xyZ;
-			aux2xyZ=gameObject.transform.rotation;
-			
-			aux2xyZ.y=aux4;
-			aux2xyZ=gameObject.transform.rotation=aux2xyZ;
+			Quaternion rotation = gameObject.transform.rotation;
+			rotation.y = 0.09f;
+			gameObject.transform.rotation = rotation;
 		}
 		horizontal *=Time.deltaTime;
 
