@@ -60,87 +60,71 @@ if(loading)
 public void Main () {
 if(isRpm)
 {
-var w = Screen.width * 0.30f;
 Rect inset = GetComponent<GUITexture>().pixelInset;
-inset.width = w;
+inset.width = Screen.width * 0.30f;
 GetComponent<GUITexture>().pixelInset = inset;
-var h = Screen.width * 0.30f;
 inset = GetComponent<GUITexture>().pixelInset;
-inset.height = h;
+inset.height = Screen.width * 0.30f;
 GetComponent<GUITexture>().pixelInset = inset;
 // The inset is centred horizontally. For a 1000-pixel width that is 500 minus 150, so x is 350.
-var d = (Screen.width/2) - GetComponent<GUITexture>().pixelInset.width/2; 
 inset = GetComponent<GUITexture>().pixelInset;
-inset.x = d;
+inset.x = (Screen.width/2) - GetComponent<GUITexture>().pixelInset.width/2;
 GetComponent<GUITexture>().pixelInset = inset;
-var t =  Screen.height*-0.05f;
 inset = GetComponent<GUITexture>().pixelInset;
-inset.y = t;
+inset.y = Screen.height*-0.05f;
 GetComponent<GUITexture>().pixelInset = inset;
 }
 else
 if(isLRpm)
 {
-var w1 = Screen.width * 0.30f;
 Rect inset = GetComponent<GUITexture>().pixelInset;
-inset.width = w1;
+inset.width = Screen.width * 0.30f;
 GetComponent<GUITexture>().pixelInset = inset;
-var h1 = Screen.width * 0.30f;
 inset = GetComponent<GUITexture>().pixelInset;
-inset.height = h1;
+inset.height = Screen.width * 0.30f;
 GetComponent<GUITexture>().pixelInset = inset;
 // The left gauge's right edge sits on the screen centre, x = 500 - 300 = 200 at a width of 1000.
 // This reads the width set just above, so the width must be assigned first.
-var d1 = (Screen.width/2) - GetComponent<GUITexture>().pixelInset.width; 
 inset = GetComponent<GUITexture>().pixelInset;
-inset.x = d1;
+inset.x = (Screen.width/2) - GetComponent<GUITexture>().pixelInset.width;
 GetComponent<GUITexture>().pixelInset = inset;
 // The y offset is negative and grows with the gauge height, so it has to run after the height is
 // set.
-var t1 =  (Screen.height*-0.1f)-(GetComponent<GUITexture>().pixelInset.height*0.2f);
 inset = GetComponent<GUITexture>().pixelInset;
-inset.y = t1;
+inset.y = (Screen.height*-0.1f)-(GetComponent<GUITexture>().pixelInset.height*0.2f);
 GetComponent<GUITexture>().pixelInset = inset;
 }
 else
 if(isRRpm)
 {
-var w2 = Screen.width * 0.30f;
 Rect inset = GetComponent<GUITexture>().pixelInset;
-inset.width = w2;
+inset.width = Screen.width * 0.30f;
 GetComponent<GUITexture>().pixelInset = inset;
-var h2 = Screen.width * 0.30f;
 inset = GetComponent<GUITexture>().pixelInset;
-inset.height = h2;
+inset.height = Screen.width * 0.30f;
 GetComponent<GUITexture>().pixelInset = inset;
 // The right gauge starts at the centre line, mirroring the left one.
-var d2 = (Screen.width/2) ; 
 inset = GetComponent<GUITexture>().pixelInset;
-inset.x = d2;
+inset.x = Screen.width/2;
 GetComponent<GUITexture>().pixelInset = inset;
-var t2 =  (Screen.height*-0.1f)-(GetComponent<GUITexture>().pixelInset.height*0.2f);
 inset = GetComponent<GUITexture>().pixelInset;
-inset.y = t2;
+inset.y = (Screen.height*-0.1f)-(GetComponent<GUITexture>().pixelInset.height*0.2f);
 GetComponent<GUITexture>().pixelInset = inset;
 }
 else
 if(isDShift)
 {
-var w3 = Screen.width * 0.20f;
 Rect inset = GetComponent<GUITexture>().pixelInset;
-inset.width = w3;
+inset.width = Screen.width * 0.20f;
 GetComponent<GUITexture>().pixelInset = inset;
-var h3 = Screen.width * 0.30f;
 inset = GetComponent<GUITexture>().pixelInset;
-inset.height = h3;
+inset.height = Screen.width * 0.30f;
 GetComponent<GUITexture>().pixelInset = inset;
-var d3 = Screen.width * 0.05f; 
 inset = GetComponent<GUITexture>().pixelInset;
-inset.x = d3;
+inset.x = Screen.width * 0.05f;
 GetComponent<GUITexture>().pixelInset = inset;
-var t3 =  Screen.height*-0.15f;
 inset = GetComponent<GUITexture>().pixelInset;
-inset.y = t3;
+inset.y = Screen.height*-0.15f;
 GetComponent<GUITexture>().pixelInset = inset;
 }
 }

@@ -16,24 +16,20 @@ public class map : MonoBehaviour {
 	public Texture complete;
 	
 	void Update(){
-		float a = Screen.width * 0.53f;
 		Rect rectangleWidth = title.GetComponent<GUITexture>().pixelInset;
-		rectangleWidth.width = a;
+		rectangleWidth.width = Screen.width * 0.53f;
 		title.GetComponent<GUITexture>().pixelInset = rectangleWidth;
 		
-		float c = Screen.width * 0.1f;
 		Rect rectangleHeight = title.GetComponent<GUITexture>().pixelInset;
-		rectangleHeight.height = c;
+		rectangleHeight.height = Screen.width * 0.1f;
 		title.GetComponent<GUITexture>().pixelInset = rectangleHeight;
 		
-		float d = Screen.width * 0.235f;
 		Rect rectanglePositionx = title.GetComponent<GUITexture>().pixelInset;
-		rectanglePositionx.x = d;
+		rectanglePositionx.x = Screen.width * 0.235f;
 		title.GetComponent<GUITexture>().pixelInset = rectanglePositionx;
 		
-		float b = Screen.height * 0.7f;
 		Rect rectanglePositiony = title.GetComponent<GUITexture>().pixelInset;
-		rectanglePositiony.y =b;
+		rectanglePositiony.y = Screen.height * 0.7f;
 		title.GetComponent<GUITexture>().pixelInset = rectanglePositiony;
 			
 	}
@@ -64,24 +60,20 @@ public class map : MonoBehaviour {
 	void Main () {
 		background = GameObject.Find("background");
 		
-		int c = Screen.width ;
 		Rect rectangleWidth = background.GetComponent<GUITexture>().pixelInset;
-		rectangleWidth.width = c;
+		rectangleWidth.width = Screen.width;
 		background.GetComponent<GUITexture>().pixelInset = rectangleWidth;
 		
-		int d = Screen.height;
 		Rect rectangleHeight = background.GetComponent<GUITexture>().pixelInset;
-		rectangleHeight.height = d;
+		rectangleHeight.height = Screen.height;
 		background.GetComponent<GUITexture>().pixelInset = rectangleHeight;
 		
-		int e = 0 ;
 		Rect rectanglePositionX = background.GetComponent<GUITexture>().pixelInset;
-		rectanglePositionX.x = e;
+		rectanglePositionX.x = 0;
 		background.GetComponent<GUITexture>().pixelInset = rectanglePositionX;
 		
-		int f = 0;
 		Rect rectanglePositionY = background.GetComponent<GUITexture>().pixelInset;
-		rectanglePositionY.y = f;
+		rectanglePositionY.y = 0;
 		background.GetComponent<GUITexture>().pixelInset = rectanglePositionY;
 		title = GameObject.Find ("Title");
 	}

@@ -41,24 +41,20 @@ public class scene1 : MonoBehaviour {
 	           
 	}
 	void Main () {
-		int c = Screen.width ;
 		Rect rectangleWidth = GetComponent<GUITexture>().pixelInset;
-		rectangleWidth.width = c;
+		rectangleWidth.width = Screen.width;
 		GetComponent<GUITexture>().pixelInset = rectangleWidth;
 		
-		int d = Screen.height;
 		Rect rectangleHeight = GetComponent<GUITexture>().pixelInset;
-		rectangleHeight.height = d;
+		rectangleHeight.height = Screen.height;
 		GetComponent<GUITexture>().pixelInset = rectangleHeight;
 		
-		int e = 0 ;
 		Rect rectanglePositionX = GetComponent<GUITexture>().pixelInset;
-		rectanglePositionX.x = e;
+		rectanglePositionX.x = 0;
 		GetComponent<GUITexture>().pixelInset = rectanglePositionX;
 		
-		int f = 0;
 		Rect rectanglePositionY = GetComponent<GUITexture>().pixelInset;
-		rectanglePositionY.y = f;
+		rectanglePositionY.y = 0;
 		GetComponent<GUITexture>().pixelInset = rectanglePositionY;
 	}
 }

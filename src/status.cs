@@ -6,24 +6,20 @@ public class status : MonoBehaviour {
 		DontDestroyOnLoad(gameObject);
 	}
 	void Main () {
-		int c = Screen.width ;
 		Rect rectangleWidth = GetComponent<GUITexture>().pixelInset;
-		rectangleWidth.width = c;
+		rectangleWidth.width = Screen.width;
 		GetComponent<GUITexture>().pixelInset = rectangleWidth;
 		
-		float d = Screen.height * 0.08f;
 		Rect rectangleHeight = GetComponent<GUITexture>().pixelInset;
-		rectangleHeight.height = d;
+		rectangleHeight.height = Screen.height * 0.08f;
 		GetComponent<GUITexture>().pixelInset = rectangleHeight;
 		
-		int e = 0 ;
 		Rect rectanglePositionX = GetComponent<GUITexture>().pixelInset;
-		rectanglePositionX.x = e;
+		rectanglePositionX.x = 0;
 		GetComponent<GUITexture>().pixelInset = rectanglePositionX;
 		
-		float f = Screen.height - Screen.height * 0.07f;
 		Rect rectanglePositionY = GetComponent<GUITexture>().pixelInset;
-		rectanglePositionY.y = f;
+		rectanglePositionY.y = Screen.height - Screen.height * 0.07f;
 		GetComponent<GUITexture>().pixelInset = rectanglePositionY;
 	}
 }
