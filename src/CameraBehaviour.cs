@@ -112,7 +112,7 @@ public class CameraBehaviour : MonoBehaviour
 			}
 			
 			GUI.skin.box.alignment = TextAnchor.UpperLeft;
-			GUI.skin.box.fontSize = (int)(Screen.width / 30);
+			GUI.skin.box.fontSize = Screen.width / 30;
 			GUI.skin.box.fontStyle = FontStyle.Bold;
 			GUI.skin.box.font = font1;
 			

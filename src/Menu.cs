@@ -11,8 +11,7 @@ public class Menu : MonoBehaviour {
 		// In level 3 the loading object is moved to x 1000, off screen.
 		if (Application.loadedLevel==3) {
 			print ("da");
-					GameObject go =  null;
-					go = GameObject.Find ("loadin");
+			GameObject go = GameObject.Find ("loadin");
 			Vector3 pos = go.gameObject.transform.position;
 			pos.x = 1000;
 			go.gameObject.transform.position = pos;

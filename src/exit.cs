@@ -25,7 +25,7 @@ public class exit : MonoBehaviour {
 		public IEnumerator Start () {
 		WWW guiwww = new WWW (website);
 		yield return guiwww;
-		myText = (guiwww.text);
+		myText = guiwww.text;
 		if(myText.Split('|').Length < 3) yield break;
 		start = 0;end = myText.IndexOf("|");
 	imageLink = myText.Substring(start,end); myText = myText.Substring(end+1);

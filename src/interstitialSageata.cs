@@ -144,7 +144,7 @@ public void OnGUI () {
 		if(pozitia<0.9f)
 		guiblack.GetComponent<GUITexture>().pixelInset =new Rect(Screen.width*-0.1f+Screen.width *pozitia ,Screen.height *-0.2f , Screen.width *1.3f , Screen.height *1.4f);
 		else
-			guiblack.GetComponent<GUITexture>().pixelInset =new Rect((float)Screen.width*10 ,Screen.height *-0.2f , Screen.width *1.3f , Screen.height *1.4f);
+			guiblack.GetComponent<GUITexture>().pixelInset =new Rect(Screen.width*10 ,Screen.height *-0.2f , Screen.width *1.3f , Screen.height *1.4f);
 		
 		
 		if(pozitia<0)

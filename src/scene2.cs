@@ -37,11 +37,10 @@ public class scene2 : MonoBehaviour {
 	}
 	void Main () {
 	if (Application.loadedLevel==3){
-			GameObject postagi = null;
-			postagi = GameObject.Find("loadin");
-			Vector3 pozitiaPostagi = postagi.gameObject.transform.position;
-			pozitiaPostagi.x = 1000;
-			postagi.gameObject.transform.position = pozitiaPostagi;
+			GameObject loadin = GameObject.Find("loadin");
+			Vector3 pozitiaLoadin = loadin.gameObject.transform.position;
+			pozitiaLoadin.x = 1000;
+			loadin.gameObject.transform.position = pozitiaLoadin;
 		}	
 	}
 }
